@@ -110,7 +110,7 @@ namespace Test
         public void Frukt()
         {
             int i = 0;
-            while (i < 2)
+            while (i < 2 && startGame) // на повному полі місця для фрукта немає
             {
                 for (int k = 0; k < posX.Length; k++)
                 {
