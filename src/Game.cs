@@ -43,7 +43,7 @@ namespace Test
             fruitY = rnd.Next(2, height);
 
 
-            colorFrukt = System.ConsoleColor.Green;
+            colorFrukt = ConsoleColor.Green;
             colorSnake = ConsoleColor.DarkYellow;
             colorHead = ConsoleColor.Yellow;
 
